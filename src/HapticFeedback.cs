@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class HapticFeedback {
+
+	public static void Generate(UIFeedbackType type) {
+
+        
+	}
+
+}
