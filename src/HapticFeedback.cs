@@ -4,7 +4,7 @@ public class HapticFeedback {
 
 	public static void Generate(UIFeedbackType type) {
 
-        
+        Handheld.Vibrate();
 	}
 
 }

@@ -58,6 +58,7 @@ public class LevelUp : MonoBehaviour
         // The old pools are cleared before the new level's objects are set up.
         TargetManger.Instance.clearPool();
         PlayerManager.Instance.PlayerDestory();
+        HurdelManager.Instance.clearHurdelPool();
         Level level = GameController.levels[currentlevel];
         TargetManger.Instance.setPool(level.target);
         PlayerManager.Instance.setPlayerGun(level.player);

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainScreen : MonoBehaviour
+{
+    public static bool isPlay;
+}

@@ -1,0 +1,10 @@
+public enum UIFeedbackType
+{
+    Selection,
+    ImpactLight,
+    ImpactMedium,
+    ImpactHeavy,
+    Success,
+    Warning,
+    Error
+}
