@@ -52,7 +52,7 @@ public static class Scene
     {
         for (int i = 0; i < keys.Length; i++) PlayerPrefs.SetInt(keys[i], stored.ElementAtOrDefault(i));
         Engine.Reset();
-        GamePlay.instance = null;
+        GamePlay.instance = null; // Unity sees the destroyed one as null
         foreach (var level in GameController.levels)
         {
             Prefab("Prefab/Hurdel/" + level.hurdel.type, false).AddComponent<HurdelMover>();
