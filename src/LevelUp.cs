@@ -71,10 +71,8 @@ public class LevelUp : MonoBehaviour
 
     public int getPlayerScore()
     {
-        int score = 0;
-        int comboScore = 0;
-        score = PlayerPrefs.GetInt(C.PREFAB_PLAYER_SCORE);
-        comboScore = PlayerPrefs.GetInt(C.PREFAB_PLAYER_COMBO_SCORE);
+        int score = PlayerPrefs.GetInt(C.PREFAB_PLAYER_SCORE);
+        int comboScore = PlayerPrefs.GetInt(C.PREFAB_PLAYER_COMBO_SCORE);
         // Example: score 120 plus combo 15 gives 135. This may also raise the stored best score.
         score = score + comboScore;
         int bestScore = PlayerPrefs.GetInt(C.PREFAB_PLAYER_HIGH_SCORE);
