@@ -14,7 +14,7 @@ public class HurdelManager : MonoBehaviour
     Material material;
     [HideInInspector]
     GameObject gameObject;
-    float agnelFactor = 30.0f;
+    float angleFactor = 30.0f;
     private void Awake()
     {
         Instance = this;
@@ -50,14 +50,14 @@ public class HurdelManager : MonoBehaviour
             // gives 90, i=1 gives -270, i=2 gives 130.
             if (i % 2 == 0)
             {
-                agnelFactor = hurdel.angel + i * 20;
+                angleFactor = hurdel.angel + i * 20;
                 gameObject.GetComponent<HurdelMover>().speed = 5;
             }
             else
             {
-                agnelFactor = hurdel.angel* -(i + 2);
+                angleFactor = hurdel.angel* -(i + 2);
             }
-            gameObject.GetComponent<HurdelMover>().agnle = agnelFactor;
+            gameObject.GetComponent<HurdelMover>().agnle = angleFactor;
             // Keyed by instance ID so that removeFromPool can find the object.
             hurdelPool.Add(gameObject.GetInstanceID(), gameObject);
         }

@@ -10,7 +10,7 @@ public class LevelUp : MonoBehaviour
     public TextMeshProUGUI levelText;
     public TextMeshProUGUI scoreText;
     public TextMeshProUGUI bestScore;
-    int currenLevel;
+    int currentLevel;
     int clearedLevel;
     void OnEnable()
     {
@@ -20,9 +20,9 @@ public class LevelUp : MonoBehaviour
     public void setLevelUpValues()
     {
         // The cleared level shown is the stored CURRENT_LEVEL itself.
-        currenLevel = PlayerPrefs.GetInt(C.CURRENT_LEVEL);
-        currenLevel = currenLevel + 1;
-        clearedLevel = currenLevel - 1;
+        currentLevel = PlayerPrefs.GetInt(C.CURRENT_LEVEL);
+        currentLevel = currentLevel + 1;
+        clearedLevel = currentLevel - 1;
         // getPlayerScore reads the combo total before it is zeroed below, so this order matters.
         scoreText.text = "" + getPlayerScore();
         bestScore.text = "BEST:" + PlayerPrefs.GetInt(C.PREFAB_PLAYER_HIGH_SCORE);
