@@ -13,7 +13,7 @@ public class HurdelManager : MonoBehaviour
     Color color2;
     Material material;
     [HideInInspector]
-    GameObject gameObject;
+    GameObject hurdelObject;
     float angleFactor = 30.0f;
     private void Awake()
     {
@@ -41,25 +41,25 @@ public class HurdelManager : MonoBehaviour
         hurdelPool = new Dictionary<int, GameObject>();
         for (int i = 0; i < hurdel.size; i++)
         {
-            gameObject = Instantiate(Resources.Load("Prefab/Hurdel/" + hurdel.type) as GameObject);
-            gameObject.SetActive(true);
-            gameObject.transform.parent = this.transform;
-            gameObject.transform.position = new Vector3(0, 0, 0);
+            hurdelObject = Instantiate(Resources.Load("Prefab/Hurdel/" + hurdel.type) as GameObject);
+            hurdelObject.SetActive(true);
+            hurdelObject.transform.parent = this.transform;
+            hurdelObject.transform.position = new Vector3(0, 0, 0);
             // Even hurdles swing hurdel.angel + i*20 at speed 5. Odd hurdles swing the opposite
             // way, scaled by i+2, and keep HurdelMover's default speed. Example with angel 90: i=0
             // gives 90, i=1 gives -270, i=2 gives 130.
             if (i % 2 == 0)
             {
                 angleFactor = hurdel.angel + i * 20;
-                gameObject.GetComponent<HurdelMover>().speed = 5;
+                hurdelObject.GetComponent<HurdelMover>().speed = 5;
             }
             else
             {
                 angleFactor = hurdel.angel* -(i + 2);
             }
-            gameObject.GetComponent<HurdelMover>().agnle = angleFactor;
+            hurdelObject.GetComponent<HurdelMover>().agnle = angleFactor;
             // Keyed by instance ID so that removeFromPool can find the object.
-            hurdelPool.Add(gameObject.GetInstanceID(), gameObject);
+            hurdelPool.Add(hurdelObject.GetInstanceID(), hurdelObject);
         }
     }
 
@@ -67,11 +67,11 @@ public class HurdelManager : MonoBehaviour
     {
     }
 
-    public void removeFromPool(GameObject gameObject)
+    public void removeFromPool(GameObject hurdelObject)
     {
         if (hurdelPool != null)
         {
-            hurdelPool.Remove(gameObject.GetInstanceID());
+            hurdelPool.Remove(hurdelObject.GetInstanceID());
         }
     }
 
